@@ -1,0 +1,30 @@
+using System;
+using Sage.Services;
+using Xunit;
+
+namespace Sage.Services.Tests
+{
+    public class UniqueArrayListTests
+    {
+        public class Item
+        {
+            public string Name { get; set; }
+            public int Number { get; set; }
+        }
+
+        [Fact]
+        public void AddKeepsItemsThatDifferInAnyUniquePropertyAndRefusesDuplicates()
+        {
+            UniqueArrayList list = new UniqueArrayList();
+            list.UniqueProperties.Add( "Name" );
+            list.UniqueProperties.Add( "Number" );
+            list.Add( new Item { Name = "a", Number = 1 } );
+            list.Add( new Item { Name = "b", Number = 1 } );
+            list.Add( new Item { Name = "a", Number = 2 } );
+            Assert.Equal( 3, list.Count );
+
+            Assert.Throws<ArgumentException>( () => list.Add( new Item { Name = "a", Number = 2 } ) );
+            Assert.Equal( 3, list.Count );
+        }
+    }
+}
