@@ -38,15 +38,37 @@ namespace Sage.Services
                 if ( Compare(value, obj) )
                     throw new ArgumentException( "This object is not unique within this list." );
 
-            // Only Add checks uniqueness; Insert, AddRange and the indexer setter fall through to
-            // ArrayList unchecked.
             return base.Add (value);
+        }
+        public override void Insert(int index, object value)
+        {
+            CheckUnique( value, -1 );
+            base.Insert( index, value );
+        }
+        public override void InsertRange(int index, ICollection c)
+        {
+            foreach( object value in new ArrayList( c ) )
+                Insert( index++, value );
+        }
+        public override object this[int index]
+        {
+            get { return base[index]; }
+            set
+            {
+                CheckUnique( value, index );
+                base[index] = value;
+            }
+        }
+        private void CheckUnique(object value, int skip)
+        {
+            for( int i = 0; i < Count; i++ )
+                if ( i != skip && Compare(value, base[i]) )
+                    throw new ArgumentException( "This object is not unique within this list." );
         }
         private bool Compare(object one, object two)
         {
-            // Starts true, so with no unique properties set any two items count as equal and only
-            // the first Add into the list can succeed.
-            bool result = true;
+            // With no unique properties set, no two items count as equal.
+            bool result = _uniqueProperties.Count > 0;
             object oneValue, twoValue;
             // Items match only when every listed property is equal; the loop keeps going after a
             // mismatch, so each property is still read on both items.

@@ -23,7 +23,12 @@ namespace Sage.Services.Tests
             list.Add( new Item { Name = "a", Number = 2 } );
             Assert.Equal( 3, list.Count );
 
-            Assert.Throws<ArgumentException>( () => list.Add( new Item { Name = "a", Number = 2 } ) );
+            Item duplicate = new Item { Name = "a", Number = 2 };
+            Assert.Throws<ArgumentException>( () => list.Add( duplicate ) );
+            Assert.Throws<ArgumentException>( () => list.Insert( 0, duplicate ) );
+            Assert.Throws<ArgumentException>( () => list.AddRange( new Item[] { duplicate } ) );
+            Assert.Throws<ArgumentException>( () => list[0] = duplicate );
+            list[2] = duplicate;
             Assert.Equal( 3, list.Count );
         }
     }
