@@ -34,8 +34,8 @@ namespace Sage.Services
         {
             // Each Add scans the whole list, so adding n items costs about n squared property
             // comparisons.
-            foreach( object obj in this)
-                if ( Compare(value, obj) )
+            foreach( object item in this)
+                if ( Compare(value, item) )
                     throw new ArgumentException( "This object is not unique within this list." );
 
             return base.Add (value);
@@ -72,12 +72,12 @@ namespace Sage.Services
             object oneValue, twoValue;
             // Items match only when every listed property is equal; the loop keeps going after a
             // mismatch, so each property is still read on both items.
-            foreach( string str in _uniqueProperties )
+            foreach( string propertyName in _uniqueProperties )
             {
                 // GetProperty returns null for a name the item's type lacks, so every item must
                 // expose each listed property or this call throws.
-                oneValue = one.GetType().GetProperty( str ).GetValue( one, null );
-                twoValue = two.GetType().GetProperty( str ).GetValue( two, null ); 
+                oneValue = one.GetType().GetProperty( propertyName ).GetValue( one, null );
+                twoValue = two.GetType().GetProperty( propertyName ).GetValue( two, null ); 
                 // object.Equals treats two nulls as equal and calls the value's own Equals
                 // otherwise, so boxed values compare by value.
                 if( !object.Equals(oneValue, twoValue) )
