@@ -13,7 +13,7 @@ namespace Sage.Services.Tests
         }
 
         [Fact]
-        public void AddKeepsItemsThatDifferInAnyUniquePropertyAndRefusesDuplicates()
+        public void KeepsItemsThatDifferInAnyUniquePropertyAndRefusesDuplicates()
         {
             UniqueArrayList list = new UniqueArrayList();
             list.UniqueProperties.Add( "Name" );
